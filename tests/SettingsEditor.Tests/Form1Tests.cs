@@ -23,13 +23,7 @@ namespace SettingsEditor.Tests
 				form.OpenFile(path);
 
 				TreeNode root = form.treeView1.Nodes[0];
-				Assert.Equal(1, form.treeView1.Nodes.Count);
-				Assert.Equal("Settings", root.Text);
-				Assert.Equal(new[] { "Video", "Audio" }, new[] { root.Nodes[0].Text, root.Nodes[1].Text });
-				Assert.Equal(2, root.Nodes.Count);
-				Assert.Equal("Shadows", root.Nodes[0].Nodes[0].Text);
-				Assert.Equal(1, root.Nodes[0].Nodes.Count);
-				Assert.Equal(0, root.Nodes[1].Nodes.Count);
+				Assert.Equal("Settings(Video(Shadows())Audio())", Tree(form.treeView1.Nodes));
 				Assert.Same(root, form.treeView1.SelectedNode);
 				Assert.Equal("Settings=root;version=1;", Grid(form));
 
@@ -88,6 +82,16 @@ namespace SettingsEditor.Tests
 			grid.BeginEdit(true);
 			grid.EditingControl.Text = value;
 			grid.EndEdit();
+		}
+
+		static string Tree(TreeNodeCollection nodes)
+		{
+			string text = "";
+			foreach (TreeNode node in nodes)
+			{
+				text += node.Text + "(" + Tree(node.Nodes) + ")";
+			}
+			return text;
 		}
 
 		static string Grid(Form1 form)
