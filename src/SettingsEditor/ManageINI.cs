@@ -105,12 +105,12 @@ namespace ManageINI
 			try
 			{
 				string[] na = File.ReadAllLines(FileName);
-				StreamWriter sw = new StreamWriter(FileName, false, Encoding.GetEncoding(932));
+				StreamWriter sw = new StreamWriter(FileName, false, new UTF8Encoding(false));
 				for(int l=0; l<na.Length; l++)
 				{
 					s = na[l];
 					if(s == null) continue;
-					if(s == "") continue;
+					if(s == "") { sw.WriteLine(s); continue; }
 					if (s.Substring(0,1) == "[")
 					{
 						s = s.Substring(1,(s.Length-2));
@@ -124,7 +124,8 @@ namespace ManageINI
 						string st = s.Substring(i,1);
 						if (st == "=")
 						{
-							TempEntryName = s.Substring(0,i);
+							if(i > 0 && s.Substring(i-1,1) == " ") TempEntryName = s.Substring(0,i-1);
+							else                                   TempEntryName = s.Substring(0,i);
 							if(TempEntryName == EntryName && TempAppName == AppName)
 							{
 								value = s.Substring(i+1,s.Length-i-1);
@@ -134,8 +135,10 @@ namespace ManageINI
 							{
 								sw.WriteLine(s);
 							}
+							break;
 						}
 					}
+					if(s.IndexOf("=") < 0) sw.WriteLine(s);
 				}
 				sw.Close();
 				sw.Dispose();

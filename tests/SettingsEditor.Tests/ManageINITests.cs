@@ -27,5 +27,17 @@ namespace SettingsEditor.Tests
 			Assert.Equal(0u, ManageINI.ManageINI.GetPrivateProfileInt("GlobalSettings", "Mode", "", path));
 			Assert.Null(ManageINI.ManageINI.GetPrivateProfileString("GlobalSettings", "Name", "", path));
 		}
+
+		[Fact]
+		public void WriteKeepsTheOtherLinesAsTheyWere()
+		{
+			string path = Path.GetTempFileName();
+			File.WriteAllLines(path, new string[] { "[GlobalSettings]", "; Mafia II, édition définitive", "Mode = 0", "", "Path=a=b" });
+
+			ManageINI.ManageINI.WritePrivateProfileString("GlobalSettings", "Mode", "1", path);
+
+			Assert.Equal(new string[] { "[GlobalSettings]", "; Mafia II, édition définitive", "Mode=1", "", "Path=a=b" }, File.ReadAllLines(path));
+			File.Delete(path);
+		}
 	}
 }
