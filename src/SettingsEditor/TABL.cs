@@ -26,8 +26,8 @@ namespace WindowsFormsApplication1
 			long currOffset = 0;
 			byte[] buf = new byte[1];
 			string s = null;
-			int lettterCount = 1;
-			bool value = false;
+			int letterCode = 1;
+			bool stringEnd = false;
 
 			currOffset = fs.Position; // in order not to lose the offset current
 
@@ -35,19 +35,19 @@ namespace WindowsFormsApplication1
 			try
 			{
 				fs.Seek( Convert.ToInt64(AddrOffset) -1, SeekOrigin.Current);
-				value = true;
+				stringEnd = true;
 				s = "";
 				do
 				{
-					value = true;
+					stringEnd = true;
 					buf = br.ReadBytes(1);
-					lettterCount = Convert.ToInt32(System.BitConverter.ToString(buf), 16);
-					if (lettterCount > 0)
+					letterCode = Convert.ToInt32(System.BitConverter.ToString(buf), 16);
+					if (letterCode > 0)
 					{
 						s += Encoding.Default.GetString(buf);
-						value = false;
+						stringEnd = false;
 					}
-				} while (!value);
+				} while (!stringEnd);
 			}
 			catch {}
 			fs.Position = currOffset;
