@@ -27,7 +27,6 @@ namespace WindowsFormsApplication1
 		internal void Reader(BinaryReader br, FileStream fs)
 		{
 			string hex = null;
-			int num = 0;
 
 			//-----------------------------------------------------------------
 			// In the xml-file of MAFIA2 begins the string "0*0*0*0*FF" (*)

@@ -101,7 +101,6 @@ namespace ManageINI
 			string s = null;
 			string TempAppName = null;
 			string TempEntryName = null;
-			string value = null;
 			try
 			{
 				string[] na = File.ReadAllLines(FileName);
@@ -128,7 +127,6 @@ namespace ManageINI
 							else                                   TempEntryName = s.Substring(0,i);
 							if(TempEntryName == EntryName && TempAppName == AppName)
 							{
-								value = s.Substring(i+1,s.Length-i-1);
 								sw.WriteLine(TempEntryName + "=" + Value);
 							}
 							else
